@@ -16,27 +16,8 @@ namespace SettingsToAccessDB
         void SaveCollection(DAOContext con, string header, string propertyName);
     }
 
-    public interface IControlSizeResizeSavable : IControlResizable, ICanBeSave, IColorFontSavable
-    {
-    }
-
     public interface IColorFontSavable
     {
         string Ext { get; set; }
-    }
-
-    public interface ITextSavable
-    {
-        string Ext { get; set; }
-        string Text { get; set; }
-        string Name { get; set; }
-    }
-
-    public interface ITextCollectionSavable
-    {
-        string Ext { get; set; }
-        IList TextCollection { get; }
-        int SelectedIndex { get; set; }
-        string Name { get; set; }
     }
 }

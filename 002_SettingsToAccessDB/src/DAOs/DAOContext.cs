@@ -51,7 +51,7 @@ namespace SettingsToAccessDB.DAOs
         /// </summary>
         /// <param name="connectionString">コネクション文字列を指定します。</param>
         public DAOContext(string connectionString)
-            : this("System.Data.OleDb", connectionString)
+            : this(AccessConstring.SettingProviderName, connectionString)
         {
         }
 
