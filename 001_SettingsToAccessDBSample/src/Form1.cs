@@ -24,9 +24,9 @@ namespace SettingsToAccessDBSample
         private ControlSizeSaveAdapter saveAdapter = null;
 
         /// <summary>
-        /// 画面の初期サイズ表示時は、スケール数変更しない
+        /// true の間は、サイズボックスの変更でスケール数変更しない(起動後の最初の変更から拡大縮小する)
         /// </summary>
-        private bool isFirst = true;
+        private bool isFirst = false;
 
         /// <summary>
         /// ドラッグ開始時のマウス位置
@@ -69,9 +69,9 @@ namespace SettingsToAccessDBSample
                     this.ResetTopLeftHeightWidth(context, header);
                     this.textSavableTextBox1.ResetTopLeftHeightWidth(context, header);
                     this.textSavableComboBox1.ResetTopLeftHeightWidth(context, header);
-                    this.textSavableTextBox1.ResetTopLeftHeightWidth(context, header);
+                    this.textSavableListBox1.ResetTopLeftHeightWidth(context, header);
                     this.sizeChangablePanel1.ResetTopLeftHeightWidth(context, header);
-                    this.textSavableComboBox1.ResetTopLeftHeightWidth(context, header);
+                    this.sizeChangableComboBox1.ResetTopLeftHeightWidth(context, header);
                     this.sizeChangableButton1.ResetTopLeftHeightWidth(context, header);
                     this.sizeChangableButton2.ResetTopLeftHeightWidth(context, header);
                 }
@@ -258,16 +258,19 @@ namespace SettingsToAccessDBSample
         /// <param name="e"></param>
         private void SizeText_TextChanged(object sender, EventArgs e)
         {
-            // The first change after construction only clears the flag and does not scale.
+            // While the flag is set, a change only clears it and does not scale.
             if (isFirst)
             {
                 isFirst = false;
             }
             else
             {
-                int size = 100;
-                // On failure TryParse overwrites the 100 with 0, so unreadable text scales to 50%.
-                int.TryParse(this.SizeText.Text, out size);
+                int size;
+                // Unreadable text scales to 100%.
+                if (!int.TryParse(this.SizeText.Text, out size))
+                {
+                    size = 100;
+                }
                 if (size < 50)
                 {
                     size = 50;
