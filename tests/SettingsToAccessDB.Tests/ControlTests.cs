@@ -91,7 +91,8 @@ namespace SettingsToAccessDB.Tests
                 loaded.LoadData(con, header);
                 Assert.Equal(FormWindowState.Maximized, loaded.WindowState);
 
-                S.setValue(con, header, "KEY_Form_FORM_Maximized", S.FALSE);
+                form.WindowState = FormWindowState.Normal;
+                form.SaveData(con, header);
                 loaded = Named(new SizeChangableForm { Width = 100, Height = 100 }, "form");
                 loaded.LoadData(con, header);
                 Assert.Equal(FormWindowState.Normal, loaded.WindowState);
