@@ -254,7 +254,7 @@ namespace SettingsToAccessDB
         {
             var text = this.Text;
 
-            if (Char.IsLetter(this.PasswordChar))
+            if (this.PasswordChar != '\0')
             {
                 text = CryptHelper.EncryptString(text, CryptHelper.cryptseed);
             }
@@ -267,7 +267,7 @@ namespace SettingsToAccessDB
         {
             var text = SettingsToAccessDBSingleton.getValue(con, header, "KEY_" + this.Ext.ToUpper() + "_" + this.Name.ToUpper());
 
-            if (Char.IsLetter(this.PasswordChar))
+            if (this.PasswordChar != '\0')
             {
                 text = CryptHelper.DecryptString(text, CryptHelper.cryptseed);
             }

@@ -130,7 +130,7 @@ namespace SettingsToAccessDB.Tests
         }
 
         [Fact]
-        public void TextBoxTextComesBackEncryptedOnlyForALetterPasswordChar()
+        public void TextBoxTextComesBackEncryptedOnlyWithAPasswordChar()
         {
             using (DAOContext con = TestDatabase.Open())
             {
@@ -147,6 +147,10 @@ namespace SettingsToAccessDB.Tests
                 var loaded = Named(new TextSavableTextBox { PasswordChar = 'x' }, "box");
                 loaded.LoadData(con, header);
                 Assert.Equal("secret", loaded.Text);
+
+                box.PasswordChar = '*';
+                box.SaveData(con, header);
+                Assert.Equal(stored, S.getValue(con, header, "KEY_EXT_BOX"));
             }
         }
 
