@@ -37,7 +37,7 @@ namespace SettingsToAccessDB
         /// </summary>
         private static SettingsToAccessDBSingleton sigleton_ = new SettingsToAccessDBSingleton();
         private SettingsToAccessDBSingleton() { }
-        public SettingsToAccessDBSingleton getInstance()
+        public static SettingsToAccessDBSingleton getInstance()
         {
             return sigleton_;
         }
