@@ -93,15 +93,25 @@ namespace SettingsToAccessDB.DAOs
         /// <param name="action">コマンドに対して実行する処理を指定します。</param>
         protected void ExecuteCommand(string commandText, IEnumerable<DbParameter> parameters, Action<DbCommand> action)
         {
-            DbCommand command = this.Context.Factory.CreateCommand();
-            command.CommandText = commandText;
-            command.Connection = this.Context.Connection;
-            command.Transaction = this.Context.Transaction;
-            foreach (DbParameter param in parameters)
+            using (DbCommand command = this.Context.Factory.CreateCommand())
             {
-                command.Parameters.Add(param);
+                command.CommandText = commandText;
+                command.Connection = this.Context.Connection;
+                command.Transaction = this.Context.Transaction;
+                foreach (DbParameter param in parameters)
+                {
+                    command.Parameters.Add(param);
+                }
+                try
+                {
+                    action(command);
+                }
+                finally
+                {
+                    // パラメータを次のコマンドで再利用できるよう、このコマンドから外します。
+                    command.Parameters.Clear();
+                }
             }
-            action(command);
         }
 
 
