@@ -76,18 +76,18 @@ namespace SettingsToAccessDB
 				{
 					if (value <= 5)
 					{
-						var orgFont = new System.Drawing.Font("MS UI Gothic", 5);
-						this.Font = new System.Drawing.Font("MS UI Gothic", orgFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+						using (var orgFont = new System.Drawing.Font("MS UI Gothic", 5))
+							this.Font = new System.Drawing.Font("MS UI Gothic", orgFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
 					}
 					else if (value >= 400)
 					{
-						var orgFont = new System.Drawing.Font("MS UI Gothic", 400);
-						this.Font = new System.Drawing.Font("MS UI Gothic", orgFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+						using (var orgFont = new System.Drawing.Font("MS UI Gothic", 400))
+							this.Font = new System.Drawing.Font("MS UI Gothic", orgFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
 					}
 					else
 					{
-						var orgFont = new System.Drawing.Font("MS UI Gothic", 10.5f);
-						this.Font = new System.Drawing.Font("MS UI Gothic", orgFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+						using (var orgFont = new System.Drawing.Font("MS UI Gothic", 10.5f))
+							this.Font = new System.Drawing.Font("MS UI Gothic", orgFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
 					}
 				}
             }

@@ -74,18 +74,18 @@ namespace SettingsToAccessDB
 				{
 					if (value <= 5)
 					{
-						var orgFont = new Font("MS UI Gothic", 5);
-						this.Font = new Font("MS UI Gothic", orgFont.Size, FontStyle.Regular, GraphicsUnit.Point, 128);
+						using (var orgFont = new Font("MS UI Gothic", 5))
+							this.Font = new Font("MS UI Gothic", orgFont.Size, FontStyle.Regular, GraphicsUnit.Point, 128);
 					}
 					else if (value >= 400)
 					{
-						var orgFont = new Font("MS UI Gothic", 400);
-						this.Font = new Font("MS UI Gothic", orgFont.Size, FontStyle.Regular, GraphicsUnit.Point, 128);
+						using (var orgFont = new Font("MS UI Gothic", 400))
+							this.Font = new Font("MS UI Gothic", orgFont.Size, FontStyle.Regular, GraphicsUnit.Point, 128);
 					}
 					else
 					{
-						var orgFont = new Font("MS UI Gothic", 10.5f);
-						this.Font = new Font("MS UI Gothic", orgFont.Size, FontStyle.Regular, GraphicsUnit.Point, 128);
+						using (var orgFont = new Font("MS UI Gothic", 10.5f))
+							this.Font = new Font("MS UI Gothic", orgFont.Size, FontStyle.Regular, GraphicsUnit.Point, 128);
 					}
 				}
 			}

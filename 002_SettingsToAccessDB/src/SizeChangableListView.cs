@@ -109,20 +109,20 @@ namespace SettingsToAccessDB
                     // If constructing the font fails, the size is clamped to 5 at or below 5, to
                     // 400 at or above 400, and any other size falls back to 10.5.
                     if (value <= 5) {
-                        Font mfont = new Font("MS UI Gothic", 5);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 5))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else if (value >= 400) {
-                        Font mfont = new Font("MS UI Gothic", 400);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 400))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else
                     {
-                        Font mfont = new Font("MS UI Gothic", 10.5F);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }                   
                 }
             }

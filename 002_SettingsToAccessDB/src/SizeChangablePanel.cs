@@ -106,21 +106,21 @@ namespace SettingsToAccessDB
                     // above 400 become 400, and anything between falls back to 10.5.
                     if (value <= 5)
                     {
-                        Font mfont = new Font("MS UI Gothic", 5);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 5))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else if (value >= 400)
                     {
-                        Font mfont = new Font("MS UI Gothic", 400);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 400))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else
                     {
-                        Font mfont = new Font("MS UI Gothic", 10.5F);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                 }
             }
@@ -343,21 +343,21 @@ namespace SettingsToAccessDB
                     // extremes; otherwise it falls back to 10.5.
                     if (value <= 5)
                     {
-                        Font mfont = new Font("MS UI Gothic", 5);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 5))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else if (value >= 400)
                     {
-                        Font mfont = new Font("MS UI Gothic", 400);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 400))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else
                     {
-                        Font mfont = new Font("MS UI Gothic", 10.5F);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                 }
             }
@@ -588,21 +588,21 @@ namespace SettingsToAccessDB
                     // extremes; otherwise it falls back to 10.5.
                     if (value <= 5)
                     {
-                        Font mfont = new Font("MS UI Gothic", 5);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 5))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else if (value >= 400)
                     {
-                        Font mfont = new Font("MS UI Gothic", 400);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 400))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else
                     {
-                        Font mfont = new Font("MS UI Gothic", 10.5F);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                 }
             }
@@ -849,21 +849,21 @@ namespace SettingsToAccessDB
                     // extremes; otherwise it falls back to 10.5.
                     if (value <= 5)
                     {
-                        Font mfont = new Font("MS UI Gothic", 5);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 5))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else if (value >= 400)
                     {
-                        Font mfont = new Font("MS UI Gothic", 400);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 400))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                     else
                     {
-                        Font mfont = new Font("MS UI Gothic", 10.5F);
-                        Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                        GraphicsUnit.Point, ((byte)(128)));
+                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
+                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
+                            GraphicsUnit.Point, ((byte)(128)));
                     }
                 }
             }
