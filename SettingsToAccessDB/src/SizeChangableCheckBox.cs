@@ -72,22 +72,19 @@ namespace SettingsToAccessDB
 				{
 				this.Font = new System.Drawing.Font("MS UI Gothic", value, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
 				}
-				catch(System.Exception ex)
+				catch(System.Exception)
 				{
 					if (value <= 5)
 					{
-						using (var orgFont = new System.Drawing.Font("MS UI Gothic", 5))
-							this.Font = new System.Drawing.Font("MS UI Gothic", orgFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+						this.Font = new System.Drawing.Font("MS UI Gothic", 5, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
 					}
 					else if (value >= 400)
 					{
-						using (var orgFont = new System.Drawing.Font("MS UI Gothic", 400))
-							this.Font = new System.Drawing.Font("MS UI Gothic", orgFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+						this.Font = new System.Drawing.Font("MS UI Gothic", 400, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
 					}
 					else
 					{
-						using (var orgFont = new System.Drawing.Font("MS UI Gothic", 10.5f))
-							this.Font = new System.Drawing.Font("MS UI Gothic", orgFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+						this.Font = new System.Drawing.Font("MS UI Gothic", 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
 					}
 				}
             }

@@ -90,22 +90,19 @@ namespace SettingsToAccessDB
 				try{
 				this.Font = new Font("MS UI Gothic", value, FontStyle.Regular, GraphicsUnit.Point, 128);
 				}
-				catch(System.Exception ex)
+				catch(System.Exception)
 				{
 					if (value <= 5)
 					{
-						using (var orgFont = new Font("MS UI Gothic", 5))
-							this.Font = new Font("MS UI Gothic", orgFont.Size, FontStyle.Regular, GraphicsUnit.Point, 128);
+						this.Font = new Font("MS UI Gothic", 5, FontStyle.Regular, GraphicsUnit.Point, 128);
 					}
 					else if (value >= 400)
 					{
-						using (var orgFont = new Font("MS UI Gothic", 400))
-							this.Font = new Font("MS UI Gothic", orgFont.Size, FontStyle.Regular, GraphicsUnit.Point, 128);
+						this.Font = new Font("MS UI Gothic", 400, FontStyle.Regular, GraphicsUnit.Point, 128);
 					}
 					else
 					{
-						using (var orgFont = new Font("MS UI Gothic", 10.5f))
-							this.Font = new Font("MS UI Gothic", orgFont.Size, FontStyle.Regular, GraphicsUnit.Point, 128);
+						this.Font = new Font("MS UI Gothic", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 128);
 					}
 				}
 			}

@@ -102,27 +102,24 @@ namespace SettingsToAccessDB
                     // character set 128, so a style set at design time is lost whenever the size
                     // changes.
                     Font = new Font("MS UI Gothic", value, FontStyle.Regular,
-                    GraphicsUnit.Point, ((byte)(128)));
+                    GraphicsUnit.Point, 128);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     // If constructing the font fails, the size is clamped to 5 at or below 5, to
                     // 400 at or above 400, and any other size falls back to 10.5.
                     if (value <= 5) {
-                        using (Font mfont = new Font("MS UI Gothic", 5))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 5, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else if (value >= 400) {
-                        using (Font mfont = new Font("MS UI Gothic", 400))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 400, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 10.5F, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }                   
                 }
             }

@@ -98,29 +98,26 @@ namespace SettingsToAccessDB
                     // The font is always rebuilt as regular style in this face with character set
                     // 128.
                     Font = new Font("MS UI Gothic", value, FontStyle.Regular,
-                    GraphicsUnit.Point, ((byte)(128)));
+                    GraphicsUnit.Point, 128);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     // If constructing the font fails, values at or below 5 become 5, values at or
                     // above 400 become 400, and anything between falls back to 10.5.
                     if (value <= 5)
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 5))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 5, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else if (value >= 400)
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 400))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 400, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 10.5F, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                 }
             }
@@ -335,29 +332,26 @@ namespace SettingsToAccessDB
                     // The font is always rebuilt as regular style in this face with character set
                     // 128.
                     Font = new Font("MS UI Gothic", value, FontStyle.Regular,
-                    GraphicsUnit.Point, ((byte)(128)));
+                    GraphicsUnit.Point, 128);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     // If constructing the font fails, the size is clamped to 5 or 400 at the
                     // extremes; otherwise it falls back to 10.5.
                     if (value <= 5)
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 5))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 5, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else if (value >= 400)
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 400))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 400, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 10.5F, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                 }
             }
@@ -580,29 +574,26 @@ namespace SettingsToAccessDB
                     // The font is always rebuilt as regular style in this face with character set
                     // 128.
                     Font = new Font("MS UI Gothic", value, FontStyle.Regular,
-                    GraphicsUnit.Point, ((byte)(128)));
+                    GraphicsUnit.Point, 128);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     // If constructing the font fails, the size is clamped to 5 or 400 at the
                     // extremes; otherwise it falls back to 10.5.
                     if (value <= 5)
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 5))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 5, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else if (value >= 400)
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 400))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 400, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 10.5F, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                 }
             }
@@ -841,29 +832,26 @@ namespace SettingsToAccessDB
                     // The font is always rebuilt as regular style in this face with character set
                     // 128.
                     Font = new Font("MS UI Gothic", value, FontStyle.Regular,
-                    GraphicsUnit.Point, ((byte)(128)));
+                    GraphicsUnit.Point, 128);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     // If constructing the font fails, the size is clamped to 5 or 400 at the
                     // extremes; otherwise it falls back to 10.5.
                     if (value <= 5)
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 5))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 5, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else if (value >= 400)
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 400))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 400, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                     else
                     {
-                        using (Font mfont = new Font("MS UI Gothic", 10.5F))
-                            Font = new Font("MS UI Gothic", mfont.Size, FontStyle.Regular,
-                            GraphicsUnit.Point, ((byte)(128)));
+                        Font = new Font("MS UI Gothic", 10.5F, FontStyle.Regular,
+                        GraphicsUnit.Point, 128);
                     }
                 }
             }
