@@ -35,11 +35,11 @@ namespace SettingsToAccessDB
         /// Created eagerly when the class is first used; the private constructor stops other
         /// instances.
         /// </summary>
-        private static SettingsToAccessDBSingleton sigleton_ = new SettingsToAccessDBSingleton();
+        private static SettingsToAccessDBSingleton singleton_ = new SettingsToAccessDBSingleton();
         private SettingsToAccessDBSingleton() { }
         public static SettingsToAccessDBSingleton getInstance()
         {
-            return sigleton_;
+            return singleton_;
         }
 
         //------------------------------------
@@ -68,9 +68,8 @@ namespace SettingsToAccessDB
         public static IList<string> getHeaderTexts(DAOContext con)
         {
             List<string> headerTexts = new List<string>();
-            DataTable headerTable = null;
             SettingsDAO dao = new SettingsDAO(con);
-            headerTable = dao.selectHeaders();
+            DataTable headerTable = dao.selectHeaders();
             if (headerTable != null)
                 foreach (DataRow row in headerTable.Rows)
                 {
@@ -195,7 +194,7 @@ namespace SettingsToAccessDB
             return res;
         }
         //------------------------
-        // Get Settings iChoises
+        // get string lists from setting database
         //------------------------
         public static IList<T> getValues<T>(string headerText, string strgKey)
             where T : SettingsToAccessDBSingleton.IParsable, new()
@@ -250,10 +249,9 @@ namespace SettingsToAccessDB
             where T : SettingsToAccessDBSingleton.IParsable, new()
         {
             List<T> strgs = new List<T>();
-            DataTable dt = null;
             if (con.Connection.State != ConnectionState.Open) return strgs;
             SettingsDAO dao = new SettingsDAO(con);
-            dt = dao.selectSettingRows(headerText, strgKey);
+            DataTable dt = dao.selectSettingRows(headerText, strgKey);
             if (dt != null)
             {
                 foreach (DataRow dr in dt.Rows)
@@ -269,10 +267,9 @@ namespace SettingsToAccessDB
         public static IList<string> getValues(DAOContext con,string headerText, string strgKey)
         {
             List<string> strgs = new List<string>();
-            DataTable dt = null;
             if (con.Connection.State != ConnectionState.Open) return strgs;
             SettingsDAO dao = new SettingsDAO(con);
-            dt = dao.selectSettingRows(headerText, strgKey);
+            DataTable dt = dao.selectSettingRows(headerText, strgKey);
             if (dt != null)
             {
                 foreach (DataRow dr in dt.Rows)
@@ -392,10 +389,8 @@ namespace SettingsToAccessDB
         public static bool isExistsHeader(DAOContext con,string headerText)
         {
             if (con.Connection.State != ConnectionState.Open) return false;
-            bool isExists = false;
             SettingsDAO dao = new SettingsDAO(con);
-            isExists = dao.isExistsHeader(headerText);
-            return isExists;
+            return dao.isExistsHeader(headerText);
         }
         public static void MergeHeader(string headerText)
         {
