@@ -74,7 +74,7 @@ namespace SettingsToAccessDB
         public virtual int OrgLeft { get; set; }
 
         /// <summary>
-        /// PublicうプロパティHeight
+        /// PublicプロパティHeight
         /// </summary>
         public virtual int pHeight
         {

@@ -70,7 +70,7 @@ namespace SettingsToAccessDB
         public virtual int OrgLeft { get; set; }
 
         /// <summary>
-        /// PublicうプロパティHeight
+        /// PublicプロパティHeight
         /// </summary>
         public virtual int pHeight
         {
@@ -304,7 +304,7 @@ namespace SettingsToAccessDB
         public virtual int OrgLeft { get; set; }
 
         /// <summary>
-        /// PublicうプロパティHeight
+        /// PublicプロパティHeight
         /// </summary>
         public virtual int pHeight
         {
@@ -487,7 +487,7 @@ namespace SettingsToAccessDB
         // 文字列の記憶
         private TextSavableAdapter textSaveAdapt;
         /// <summary>
-        /// SizeChangablePanelクラスのコンストラクタ。
+        /// SizeChangableTextBoxクラスのコンストラクタ。
         /// 拡張したインスタンスをセット
         /// </summary>
         public SizeChangableTextBox()
@@ -546,7 +546,7 @@ namespace SettingsToAccessDB
 
 
         /// <summary>
-        /// PublicうプロパティHeight
+        /// PublicプロパティHeight
         /// </summary>
         public virtual int pHeight
         {
@@ -748,7 +748,7 @@ namespace SettingsToAccessDB
         // 文字列の記憶
         private TextSavableAdapter textSaveAdapt;
         /// <summary>
-        /// SizeChangablePanelクラスのコンストラクタ。
+        /// SizeChangableTextControlクラスのコンストラクタ。
         /// 拡張したインスタンスをセット
         /// </summary>
         public SizeChangableTextControl()
@@ -804,7 +804,7 @@ namespace SettingsToAccessDB
         public virtual int OrgLeft { get; set; }
 
         /// <summary>
-        /// PublicうプロパティHeight
+        /// PublicプロパティHeight
         /// </summary>
         public virtual int pHeight
         {
