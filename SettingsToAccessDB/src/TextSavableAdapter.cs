@@ -127,7 +127,7 @@ namespace SettingsToAccessDB
 
     public class TextSavableComboBox : SizeChangableComboBox,ITextCollectionSavable, ITextSavable
     {
-        public virtual string Ext { get; set; }
+        public new virtual string Ext { get; set; }
 
         public TextSavableComboBox()
             : base()
